@@ -256,6 +256,7 @@ namespace CommonMultiMonitor
 		public void SetRequest(DeleRequest Del_Reqeust)
 		{
 			m_DelRequest = Del_Reqeust;
+			delRequest = Del_Reqeust;
 		}
 
 		public void SetFormHeaderImage(bool bActivate)
@@ -375,10 +376,15 @@ namespace CommonMultiMonitor
 			return AssignedDeviceLayout;
 		}
 
-		public FormMultipleMonitor()
+		public FormMultipleMonitor(uint nScreenID, int nMaxTileNum)
 		{
+			m_nScreenID = nScreenID;
+			m_nMaxTileNum = nMaxTileNum;
+			CommonLanguage = Language.GetInstance();
+			m_PanoramaLayoutMediator = new PanoramaLayoutMediator();
 			InitializeComponent();
 			bFirstLoadLayut = false;
+			InitLanguage();
 		}
 
 		public void SetMonitorNumber(int nNumber)
@@ -1083,6 +1089,7 @@ namespace CommonMultiMonitor
 			this.MultiMonTitle = new System.Windows.Forms.Panel();
 			this.MonitorMenu = new CommonMenuControlLib.CommonViewMenu();
 			this.MultiMonTitle2 = new System.Windows.Forms.Label();
+			this.m_xScreen = new XScreenCtrl.XScreen();
 			base.FormHeader.SuspendLayout();
 			base.FormBody.SuspendLayout();
 			this.SuspendLayout();
@@ -1100,6 +1107,7 @@ namespace CommonMultiMonitor
 			base.FormHeader.Controls.SetChildIndex(this.MultiMonTitle2, 0);
 			base.FormBody.BackColor = System.Drawing.Color.Transparent;
 			base.FormBody.Controls.Add(this.MonitorMenu);
+			base.FormBody.Controls.Add(this.m_xScreen);
 			base.FormBody.Location = new System.Drawing.Point(1, 30);
 			base.FormBody.Size = new System.Drawing.Size(1150, 833);
 			this.CloseButton.Location = new System.Drawing.Point(1123, 5);
@@ -1118,6 +1126,10 @@ namespace CommonMultiMonitor
 			this.MonitorMenu.Name = "MonitorMenu";
 			this.MonitorMenu.Size = new System.Drawing.Size(696, 33);
 			this.MonitorMenu.TabIndex = 0;
+			this.m_xScreen.Location = new System.Drawing.Point(10, 34);
+			this.m_xScreen.Name = "m_xScreen";
+			this.m_xScreen.Size = new System.Drawing.Size(1131, 790);
+			this.m_xScreen.TabIndex = 1;
 			this.MultiMonTitle2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.MultiMonTitle2.AutoSize = true;
 			this.MultiMonTitle2.Font = new System.Drawing.Font("Tahoma", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
