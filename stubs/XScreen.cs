@@ -32,6 +32,11 @@ namespace XScreenCtrl
 
 			public Rectangle m_rcPTZArea;
 
+			public Tile()
+			{
+				base.ResizeRedraw = true;
+			}
+
 			public void GetCaptureImage(ref int nWidth, ref int nHeight, ref byte[] data)
 			{
 				data = null;

@@ -384,6 +384,7 @@ namespace CommonMultiMonitor
 			m_PanoramaLayoutMediator = new PanoramaLayoutMediator();
 			InitializeComponent();
 			bFirstLoadLayut = false;
+			SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
 			InitLanguage();
 		}
 
@@ -1114,6 +1115,7 @@ namespace CommonMultiMonitor
 			this.MaximizeButton.Location = new System.Drawing.Point(1102, 5);
 			this.RestoreButton.Location = new System.Drawing.Point(1102, 5);
 			this.MinimizeButton.Location = new System.Drawing.Point(1081, 5);
+			this.CloseButton.Click += new System.EventHandler(CloseButton_Click);
 			this.MultiMonTitle.BackgroundImage = CommonMultiMonitor.Properties.Resources.window_title_cm;
 			this.MultiMonTitle.Location = new System.Drawing.Point(15, 10);
 			this.MultiMonTitle.Name = "MultiMonTitle";
@@ -1126,6 +1128,7 @@ namespace CommonMultiMonitor
 			this.MonitorMenu.Name = "MonitorMenu";
 			this.MonitorMenu.Size = new System.Drawing.Size(696, 33);
 			this.MonitorMenu.TabIndex = 0;
+			this.MonitorMenu.UnDoFullScreenEvent += new System.EventHandler(MonitorMenu_UnDoFullScreenEvent);
 			this.m_xScreen.Location = new System.Drawing.Point(10, 34);
 			this.m_xScreen.Name = "m_xScreen";
 			this.m_xScreen.Size = new System.Drawing.Size(1131, 790);
@@ -1157,6 +1160,7 @@ namespace CommonMultiMonitor
 			this.Text = "SSM [ Monitor ]";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(FormMultipleMonitor_FormClosing);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(FormMultipleMonitor_KeyDown);
+			this.SizeChanged += new System.EventHandler(FormMultipleMonitor_SizeChanged);
 			base.FormHeader.ResumeLayout(false);
 			base.FormHeader.PerformLayout();
 			base.FormBody.ResumeLayout(false);

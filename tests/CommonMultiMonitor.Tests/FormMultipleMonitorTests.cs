@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using CommonLib;
-using CommonMultiMonitor;
 using Xunit;
+using XScreenCtrl;
 
 namespace CommonMultiMonitor.Tests
 {
@@ -26,6 +28,21 @@ namespace CommonMultiMonitor.Tests
 			return form;
 		}
 
+		private Layout SiteLayout(int nIndex)
+		{
+			return (Layout)m_Site.GetConfigList(CONFIGURATION_TYPE.Layout)[nIndex];
+		}
+
+		private static void Call(object target, string strMethod, params object[] args)
+		{
+			target.GetType().GetMethod(strMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+		}
+
+		private static int HeaderColor(FormMultipleMonitor form)
+		{
+			return ((Bitmap)form.Controls["FormHeader"].BackgroundImage).GetPixel(0, 0).ToArgb();
+		}
+
 		[Fact]
 		public void OpensWithScreenAndTitle()
 		{
@@ -35,6 +52,87 @@ namespace CommonMultiMonitor.Tests
 				Assert.Equal("Multi Monitor 1", form.Controls["FormHeader"].Controls["MultiMonTitle2"].Text);
 				Assert.True(Screen.PrimaryScreen.Bounds.Contains(form.Bounds));
 			}
+		}
+
+		[Fact]
+		public void ActivationSwitchesHeaderImages()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				int nActive = Color.FromArgb(0x3c, 0x78, 0xb4).ToArgb();
+				int nInactive = Color.FromArgb(0x50, 0x50, 0x50).ToArgb();
+				Call(form, "WndProc", Message.Create(form.Handle, 6, (IntPtr)1, IntPtr.Zero));
+				Assert.Equal(nActive, HeaderColor(form));
+				Call(form, "WndProc", Message.Create(form.Handle, 6, IntPtr.Zero, form.MonitorMenu.Handle));
+				Assert.Equal(nInactive, HeaderColor(form));
+				Call(form, "WndProc", Message.Create(form.Handle, 6, (IntPtr)2, IntPtr.Zero));
+				Assert.Equal(nActive, HeaderColor(form));
+				Call(form, "WndProc", Message.Create(form.Handle, 28, IntPtr.Zero, IntPtr.Zero));
+				Assert.Equal(nInactive, HeaderColor(form));
+			}
+		}
+
+		[Fact]
+		public void ScreenFollowsWindowAndMonitor()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				form.Size = new Size(1100, 800);
+				Assert.Equal(new Size(1079, 726), form.xScreen.Size);
+				Rectangle monitor = Screen.PrimaryScreen.Bounds;
+				form.Size = new Size(monitor.Width + 100, monitor.Height + 100);
+				Call(form, "SystemEvents_DisplaySettingsChanged", form, EventArgs.Empty);
+				Assert.Equal(new Size(monitor.Width, Screen.PrimaryScreen.WorkingArea.Height), form.Size);
+				Assert.Equal(new Size(form.Width - 21, form.Height - 74), form.xScreen.Size);
+			}
+		}
+
+		[Fact]
+		public void FullScreenButtonAndEscape()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				Size size = form.Size;
+				form.MonitorMenu.FullScreenBt.PerformClick();
+				Assert.Equal(Screen.PrimaryScreen.Bounds, form.Bounds);
+				Assert.False(form.MonitorMenu.Visible);
+				Call(form, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+				Assert.Equal(size, form.Size);
+				Assert.True(form.MonitorMenu.Visible);
+			}
+		}
+
+		[Fact]
+		public void DeleteClosesSelectedTileUnlessUnusable()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				form.xScreen.SetLayout(SiteLayout(0), false);
+				Call(form.xScreen.Controls[0], "OnClick", EventArgs.Empty);
+				Call(form, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+				form.SetStatus(SERVICE_STATUS.UNUSABLE);
+				Call(form.xScreen.Controls[1], "OnClick", EventArgs.Empty);
+				Call(form, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+				Assert.False(((XTile.Tile)form.xScreen.Controls[0]).m_bMediaOpen);
+				Assert.True(((XTile.Tile)form.xScreen.Controls[1]).m_bMediaOpen);
+			}
+		}
+
+		[Fact]
+		public void CloseSendsDeleteWindowOnce()
+		{
+			FormMultipleMonitor form = OpenForm();
+			((Button)form.Controls["FormHeader"].Controls["CloseButton"]).PerformClick();
+			Assert.True(form.IsDisposed);
+			RequestObj request = Assert.Single(m_lstRequest);
+			Assert.Equal(REQ_TYPE.DELETE_WINDOW, request.m_nCommand);
+			Assert.Equal(SUB_REQ_TYPE.MULTI_MONITOR, request.m_nSubCommand);
+			Assert.Equal(2u, request.m_nScreenID);
+			m_lstRequest.Clear();
+			form = OpenForm();
+			form.CloseByRequest();
+			Assert.True(form.IsDisposed);
+			Assert.Empty(m_lstRequest);
 		}
 	}
 }
