@@ -437,6 +437,10 @@ namespace CommonMultiMonitor
 			Trace.WriteLine("[CONSOLE]MULTIMONITOR m_xScreen.Initialized");
 			m_xScreen.DeleGetUserCap = GetUserCap;
 			m_xScreen.OnNotifyAlarmInClick += m_xScreen_OnNotifyAlarmInClick;
+			if (m_bKeepLast)
+			{
+				m_xScreen.SetLayout(m_lstLayoutInfo.OfType<Layout>().First(), false);
+			}
 			Trace.WriteLine("[CONSOLE]MULTIMONITOR m_xScreen SetLayoutPattern Ended");
 			if (base.Width > Screen.AllScreens[nMonitorIndex].Bounds.Width)
 			{

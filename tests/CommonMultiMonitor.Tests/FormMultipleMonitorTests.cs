@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using CommonLib;
+using CommonCustomControlLib;
 using Xunit;
 using XScreenCtrl;
 
@@ -36,6 +39,20 @@ namespace CommonMultiMonitor.Tests
 		private static void Call(object target, string strMethod, params object[] args)
 		{
 			target.GetType().GetMethod(strMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+		}
+
+		private static bool PumpUntil(Func<bool> condition, int nMilliseconds)
+		{
+			for (DateTime end = DateTime.Now.AddMilliseconds(nMilliseconds); DateTime.Now < end && !condition(); Thread.Sleep(10))
+			{
+				Application.DoEvents();
+			}
+			return condition();
+		}
+
+		private static IEnumerable<XTile.Tile> Tiles(FormMultipleMonitor form)
+		{
+			return form.xScreen.Controls.Cast<XTile.Tile>();
 		}
 
 		private static int HeaderColor(FormMultipleMonitor form)
@@ -107,7 +124,6 @@ namespace CommonMultiMonitor.Tests
 		{
 			using (FormMultipleMonitor form = OpenForm())
 			{
-				form.xScreen.SetLayout(SiteLayout(0), false);
 				Call(form.xScreen.Controls[0], "OnClick", EventArgs.Empty);
 				Call(form, "OnKeyDown", new KeyEventArgs(Keys.Delete));
 				form.SetStatus(SERVICE_STATUS.UNUSABLE);
@@ -133,6 +149,60 @@ namespace CommonMultiMonitor.Tests
 			form.CloseByRequest();
 			Assert.True(form.IsDisposed);
 			Assert.Empty(m_lstRequest);
+		}
+
+		[Fact]
+		public void SequenceShowsLayoutsInTurn()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				Assert.Same(SiteLayout(0), form.xScreen.GetLayout());
+				form.StartSequence(new FormMultipleMonitor.SequenceInfo { nSequenceDuration = 1, lstLayout = { SiteLayout(1), SiteLayout(2) } });
+				Assert.True(PumpUntil(() => form.xScreen.GetLayout() == SiteLayout(1), 1500));
+				Assert.True(PumpUntil(() => form.xScreen.GetLayout() == SiteLayout(2), 1500));
+				Assert.True(PumpUntil(() => form.xScreen.GetLayout() == SiteLayout(1), 1500));
+				form.UpdateSeqTag(new FormMultipleMonitor.SequenceInfo { nSequenceDuration = 1, lstLayout = { SiteLayout(0) } });
+				Assert.True(PumpUntil(() => form.xScreen.GetLayout() == SiteLayout(0), 1500));
+				form.UpdateSeqTag(new FormMultipleMonitor.SequenceInfo());
+				Assert.False(PumpUntil(() => form.xScreen.GetLayout() != SiteLayout(0), 1500));
+			}
+		}
+
+		[Fact]
+		public void CloseAllStopsSequenceAndClosesTiles()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				Assert.All(Tiles(form), (XTile.Tile tile) => Assert.True(tile.m_bMediaOpen));
+				form.StartSequence(new FormMultipleMonitor.SequenceInfo { nSequenceDuration = 1, lstLayout = { SiteLayout(0) } });
+				form.MonitorMenu.SetStateSequenceBt(bStop: true);
+				form.OnEvent(new EventObj { m_nCommand = EVENT_TYPE.PLAY_CHANGED, m_nSubCommand = SUB_EVENT_TYPE.PLAY_CHANGED_CLOSE_ALL });
+				PumpUntil(() => false, 1500);
+				Assert.All(Tiles(form), (XTile.Tile tile) => Assert.False(tile.m_bMediaOpen));
+				Assert.False(((ToggleButton)form.MonitorMenu.Controls["SequenceBt"]).ButtonToggled);
+			}
+		}
+
+		[Fact]
+		public void VideoWallStatusMarksTiles()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				Guid[] cams = SiteLayout(0).m_lstCamGUID;
+				form.OnResponse(new RequestObj(REQ_TYPE.VIDEO_WALL_STATUS) { m_lstData = { cams[1], cams[3] } });
+				Assert.Equal(new[] { false, true, false, true }, Tiles(form).Select((XTile.Tile tile) => tile.m_bVideoWall));
+			}
+		}
+
+		[Fact]
+		public void CameraWithoutLiveStaysClosed()
+		{
+			m_Site.GetChannel(m_Site.GetChannel(SiteLayout(0).m_lstCamGUID[0]).ParentUuid).m_UserCap = USER_CAP.NONE;
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				Assert.Equal(4, Tiles(form).Count());
+				Assert.All(Tiles(form), (XTile.Tile tile) => Assert.False(tile.m_bMediaOpen));
+			}
 		}
 	}
 }
