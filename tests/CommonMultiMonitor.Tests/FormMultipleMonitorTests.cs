@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CommonLib;
 using CommonCustomControlLib;
+using CommonCustomControlLib.CustomControls.Event;
 using Xunit;
 using XScreenCtrl;
 
@@ -53,6 +54,11 @@ namespace CommonMultiMonitor.Tests
 		private static IEnumerable<XTile.Tile> Tiles(FormMultipleMonitor form)
 		{
 			return form.xScreen.Controls.Cast<XTile.Tile>();
+		}
+
+		private Log AlarmLog()
+		{
+			return new Log { Uuid = SiteLayout(0).m_lstCamGUID[0], m_strUser = "MediaGateway1", m_nDeviceTime = (int)new DateTimeOffset(2026, 7, 1, 12, 0, 0, TimeSpan.Zero).ToUnixTimeSeconds(), m_nStatus = CONFIRM_STATUS.CONFIRMED, m_strKeyword = "2" };
 		}
 
 		private static int HeaderColor(FormMultipleMonitor form)
@@ -202,6 +208,65 @@ namespace CommonMultiMonitor.Tests
 			{
 				Assert.Equal(4, Tiles(form).Count());
 				Assert.All(Tiles(form), (XTile.Tile tile) => Assert.False(tile.m_bMediaOpen));
+			}
+		}
+
+		[Fact]
+		public void LanguageChangeRetitlesWindowAndMenu()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				try
+				{
+					Language.GetInstance().SetLanguage("Korean");
+					form.OnEvent(new EventObj { m_nCommand = EVENT_TYPE.LANG_CHANGED });
+					Assert.Equal("멀티 모니터 1", form.Controls["FormHeader"].Controls["MultiMonTitle2"].Text);
+					Assert.Equal("전체 화면", form.MonitorMenu.FullScreenBt.Text);
+				}
+				finally
+				{
+					Language.GetInstance().SetLanguage("English");
+				}
+			}
+		}
+
+		[Fact]
+		public void AlarmTileClickOpensEventViewer()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				Log log = AlarmLog();
+				form.OnEvent(new EventObj { m_nCommand = EVENT_TYPE.ALARM_IN, m_lstData = { log } });
+				Call(form.xScreen.Controls[0], "OnClick", EventArgs.Empty);
+				Call(form.xScreen.Controls[0], "OnDoubleClick", EventArgs.Empty);
+				Assert.Equal(2, m_lstRequest.Count);
+				Assert.Equal(REQ_TYPE.GOTO_EVENT_VIEWER, m_lstRequest[0].m_nCommand);
+				Assert.Same(log, m_lstRequest[0].m_lstData[0]);
+				Assert.Equal(log.Uuid, m_lstRequest[0].m_nNodeUuid);
+				Assert.Equal(REQ_TYPE.INSTANT_PLAY_EVENT_VIEWER, m_lstRequest[1].m_nCommand);
+				EventLogTagObj tag = (EventLogTagObj)m_lstRequest[1].m_lstData[0];
+				Assert.Equal(new DateTime(2026, 7, 1, 8, 0, 0), tag.DtOccurrenceDeviceTime);
+				Assert.Equal(8, tag.DeviceTime.hour);
+				Assert.Equal(1, tag.DeviceTime.bDST);
+				Assert.Equal("Confirmed", tag.m_strStatus);
+				Assert.Equal("Abnormal", tag.m_strKeyword);
+			}
+		}
+
+		[Fact]
+		public void ConvertLogRules()
+		{
+			using (FormMultipleMonitor form = OpenForm())
+			{
+				Log log = AlarmLog();
+				Assert.Equal("-", form.ConvertLog(log).m_strUser);
+				log.m_strUser = "admin";
+				Assert.Equal("admin", form.ConvertLog(log).m_strUser);
+				m_Site.GetChannel(log.Uuid).ParentUuid = Guid.Empty;
+				EventLogTagObj tag = form.ConvertLog(log);
+				Assert.Equal(new DateTime(2026, 7, 1, 12, 0, 0), tag.DtOccurrenceDeviceTime);
+				Assert.Equal(12, tag.DeviceTime.hour);
+				Assert.Equal(0, tag.DeviceTime.bDST);
 			}
 		}
 	}
