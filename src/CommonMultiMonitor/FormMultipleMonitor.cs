@@ -630,6 +630,7 @@ namespace CommonMultiMonitor
 			RequestObj requestObj = new RequestObj(REQ_TYPE.CAMERA_CONTROL);
 			PtzCtrl ptzCtrl = new PtzCtrl();
 			ptzCtrl.m_nCommand = PTZ_COMMAND.PTZ;
+			ptzCtrl.Uuid = nCamUID;
 			if (bStart)
 			{
 				ptzCtrl.m_nAction = PTZ_ACTION.PTZ_POLLING_START;

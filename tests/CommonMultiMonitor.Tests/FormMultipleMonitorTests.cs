@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CommonLib;
+using CommonLib.Control;
 using CommonCustomControlLib;
 using CommonCustomControlLib.CustomControls.Event;
 using Xunit;
@@ -268,6 +269,35 @@ namespace CommonMultiMonitor.Tests
 				Assert.Equal(12, tag.DeviceTime.hour);
 				Assert.Equal(0, tag.DeviceTime.bDST);
 			}
+		}
+
+		[Fact]
+		public void PanoramaLayoutSteersPtzCamera()
+		{
+			FormMultipleMonitor form = OpenForm();
+			Layout layout = SiteLayout(2);
+			Guid panoramaCam = layout.m_PanoramaInfo.m_nPanoramaCamGUID;
+			form.xScreen.SetLayout(layout, false);
+			form.SetPanoramaInfo(layout.Uuid);
+			form.OnEvent(new EventObj { m_nCommand = EVENT_TYPE.PTZ_CONTROL, m_lstData = { new PtzCtrl { m_fPan = 180f, m_fTilt = 45f, m_fZoom = 1f } } });
+			XTile.Tile tile = form.xScreen.GetTileFromCamUID(panoramaCam);
+			Rectangle area = tile.m_rcPTZArea;
+			Assert.Equal(new Point(tile.Width / 2, tile.Height / 2), new Point(area.X + area.Width / 2, area.Y + area.Height / 2));
+			Assert.Equal(new Size(tile.Width / 4, tile.Height / 2), area.Size);
+			form.NotifyPtz(new Rectangle(tile.Width / 4 - 20, tile.Height / 3 - 20, 40, 40));
+			RequestObj request = Assert.Single(m_lstRequest);
+			PtzCtrl ptzCtrl = (PtzCtrl)request.m_lstData[0];
+			Assert.Equal(REQ_TYPE.CAMERA_CONTROL, request.m_nCommand);
+			Assert.Equal(PTZ_ACTION.PTZ_CENTER, ptzCtrl.m_nAction);
+			Assert.Equal(panoramaCam, ptzCtrl.Uuid);
+			Assert.InRange(ptzCtrl.m_fPan, 89f, 91f);
+			Assert.InRange(ptzCtrl.m_fTilt, 29f, 31f);
+			Assert.Equal(tile.Width / 160f, ptzCtrl.m_fZoom, 3);
+			m_lstRequest.Clear();
+			form.Close();
+			ptzCtrl = (PtzCtrl)m_lstRequest[0].m_lstData[0];
+			Assert.Equal(PTZ_ACTION.PTZ_POLLING_STOP, ptzCtrl.m_nAction);
+			Assert.Equal(panoramaCam, ptzCtrl.Uuid);
 		}
 	}
 }
