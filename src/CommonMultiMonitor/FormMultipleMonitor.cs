@@ -785,6 +785,7 @@ namespace CommonMultiMonitor
 			if (CheckMovePos(ptzCtrl))
 			{
 				bNofi = false;
+				RequiredZoom = -1f;
 			}
 			m_PanoramaLayoutMediator.SetCurrentPtzInfo(new PTZInfo
 			{

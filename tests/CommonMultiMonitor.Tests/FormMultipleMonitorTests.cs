@@ -293,6 +293,10 @@ namespace CommonMultiMonitor.Tests
 			Assert.InRange(ptzCtrl.m_fPan, 89f, 91f);
 			Assert.InRange(ptzCtrl.m_fTilt, 29f, 31f);
 			Assert.Equal(tile.Width / 160f, ptzCtrl.m_fZoom, 3);
+			form.OnEvent(new EventObj { m_nCommand = EVENT_TYPE.PTZ_CONTROL, m_lstData = { ptzCtrl } });
+			form.OnEvent(new EventObj { m_nCommand = EVENT_TYPE.PTZ_CONTROL, m_lstData = { new PtzCtrl { m_fPan = 270f, m_fTilt = 45f, m_fZoom = 1f } } });
+			area = tile.m_rcPTZArea;
+			Assert.Equal(new Point(tile.Width * 3 / 4, tile.Height / 2), new Point(area.X + area.Width / 2, area.Y + area.Height / 2));
 			m_lstRequest.Clear();
 			form.Close();
 			ptzCtrl = (PtzCtrl)m_lstRequest[0].m_lstData[0];
