@@ -86,17 +86,17 @@ namespace CommonMultiMonitor
 
 		private object waitLocker = new object();
 
-		private bool bFirstLoadLayut = false;
+		private bool bFirstLoadLayout = false;
 
-		private bool bNofi = false;
+		private bool bNotify = false;
 
-		private Rectangle RequriedRect = default(Rectangle);
+		private Rectangle RequiredRect = default(Rectangle);
 
-		private PtzCtrl RequriedPtzCtrl = null;
+		private PtzCtrl RequiredPtzCtrl = null;
 
 		private float RequiredZoom = -1f;
 
-		private Guid m_CurrentPanoramaLayoutUID = Guid.Empty;
+		private Guid m_CurrentPanoramaCamUID = Guid.Empty;
 
 		private bool m_bClosed = false;
 
@@ -253,10 +253,10 @@ namespace CommonMultiMonitor
 			MonitorMenu.SetDataCenter(dataCenter);
 		}
 
-		public void SetRequest(DeleRequest Del_Reqeust)
+		public void SetRequest(DeleRequest Del_Request)
 		{
-			m_DelRequest = Del_Reqeust;
-			delRequest = Del_Reqeust;
+			m_DelRequest = Del_Request;
+			delRequest = Del_Request;
 		}
 
 		public void SetFormHeaderImage(bool bActivate)
@@ -383,7 +383,7 @@ namespace CommonMultiMonitor
 			CommonLanguage = Language.GetInstance();
 			m_PanoramaLayoutMediator = new PanoramaLayoutMediator();
 			InitializeComponent();
-			bFirstLoadLayut = false;
+			bFirstLoadLayout = false;
 			SystemEvents.DisplaySettingsChanged += SystemEvents_DisplaySettingsChanged;
 			InitLanguage();
 		}
@@ -491,15 +491,15 @@ namespace CommonMultiMonitor
 			return m_DataCenter.FindParentUserPermission(nUID);
 		}
 
-		public void StartSequence(SequenceInfo Seqenuce)
+		public void StartSequence(SequenceInfo Sequence)
 		{
-			if (Seqenuce.bEnable && Seqenuce.lstLayout.Count > 0)
+			if (Sequence.bEnable && Sequence.lstLayout.Count > 0)
 			{
 				m_xScreen.SetSequence(bSeq: true);
 				m_FormSeqTimer = new Timer();
 				m_FormSeqTimer.Interval = 1000;
 				m_FormSeqTimer.Tick += m_FormSeqTimer_Tick;
-				m_FormSeqTimer.Tag = Seqenuce;
+				m_FormSeqTimer.Tag = Sequence;
 				m_FormSeqTimer.Start();
 			}
 		}
@@ -674,15 +674,15 @@ namespace CommonMultiMonitor
 		{
 			bool bPanMatch = false;
 			bool bTiltMatch = false;
-			if (RequriedPtzCtrl == null)
+			if (RequiredPtzCtrl == null)
 			{
 				return true;
 			}
-			if (Math.Round(RequriedPtzCtrl.m_fPan) == Math.Round(ptz.m_fPan) || Math.Round(RequriedPtzCtrl.m_fPan) == Math.Round(ptz.m_fPan) + 1.0 || Math.Round(RequriedPtzCtrl.m_fPan) == Math.Round(ptz.m_fPan) - 1.0)
+			if (Math.Round(RequiredPtzCtrl.m_fPan) == Math.Round(ptz.m_fPan) || Math.Round(RequiredPtzCtrl.m_fPan) == Math.Round(ptz.m_fPan) + 1.0 || Math.Round(RequiredPtzCtrl.m_fPan) == Math.Round(ptz.m_fPan) - 1.0)
 			{
 				bPanMatch = true;
 			}
-			if (Math.Round(RequriedPtzCtrl.m_fTilt) == Math.Round(ptz.m_fTilt) || Math.Round(RequriedPtzCtrl.m_fTilt) == Math.Round(ptz.m_fTilt) + 1.0 || Math.Round(RequriedPtzCtrl.m_fTilt) == Math.Round(ptz.m_fTilt) - 1.0)
+			if (Math.Round(RequiredPtzCtrl.m_fTilt) == Math.Round(ptz.m_fTilt) || Math.Round(RequiredPtzCtrl.m_fTilt) == Math.Round(ptz.m_fTilt) + 1.0 || Math.Round(RequiredPtzCtrl.m_fTilt) == Math.Round(ptz.m_fTilt) - 1.0)
 			{
 				bTiltMatch = true;
 			}
@@ -695,13 +695,13 @@ namespace CommonMultiMonitor
 
 		public void NotifyPtz(Rectangle rect)
 		{
-			Rectangle requriedRect = default(Rectangle);
-			requriedRect.X = rect.X + rect.Width / 2;
-			requriedRect.Y = rect.Y + rect.Height / 2;
-			requriedRect.Width = rect.Width;
-			requriedRect.Height = rect.Height;
-			RequriedRect = requriedRect;
-			PTZInfo ptzInfo = m_PanoramaLayoutMediator.GetPTZInfoByRect(requriedRect);
+			Rectangle requiredRect = default(Rectangle);
+			requiredRect.X = rect.X + rect.Width / 2;
+			requiredRect.Y = rect.Y + rect.Height / 2;
+			requiredRect.Width = rect.Width;
+			requiredRect.Height = rect.Height;
+			RequiredRect = requiredRect;
+			PTZInfo ptzInfo = m_PanoramaLayoutMediator.GetPTZInfoByRect(requiredRect);
 			Layout currentLayout = xScreen.GetLayout();
 			Layout configLayout = m_DataCenter.GetConfig(currentLayout.Uuid) as Layout;
 			if (configLayout == null)
@@ -724,9 +724,9 @@ namespace CommonMultiMonitor
 			}
 			ptzCtrl.m_fZoom = ptzInfo.zoomRatio;
 			RequiredZoom = ptzInfo.zoomRatio;
-			RequriedPtzCtrl = ptzCtrl;
+			RequiredPtzCtrl = ptzCtrl;
 			requestObj.m_lstData.Add(ptzCtrl);
-			bNofi = true;
+			bNotify = true;
 			delRequest(ref requestObj);
 			System.Threading.Thread.Sleep(1000);
 		}
@@ -736,11 +736,11 @@ namespace CommonMultiMonitor
 			Layout layout = m_DataCenter.GetConfig(nLayoutUID) as Layout;
 			if (layout != null)
 			{
-				m_CurrentPanoramaLayoutUID = layout.m_PanoramaInfo.m_nPanoramaCamGUID;
+				m_CurrentPanoramaCamUID = layout.m_PanoramaInfo.m_nPanoramaCamGUID;
 				m_PanoramaLayoutMediator.SetPanoramaInfo(nLayoutUID);
 				m_PanoramaLayoutMediator.SetCurrentLayout(layout);
-				bFirstLoadLayut = true;
-				MonitorMenu.PanoramaLayoutCamUID = m_CurrentPanoramaLayoutUID;
+				bFirstLoadLayout = true;
+				MonitorMenu.PanoramaLayoutCamUID = m_CurrentPanoramaCamUID;
 			}
 		}
 
@@ -756,7 +756,7 @@ namespace CommonMultiMonitor
 				return;
 			}
 			PTZInfo currentPtzInfo = m_PanoramaLayoutMediator.GetCurrentPtzInfo();
-			if (currentPtzInfo != null && !bNofi && (currentPtzInfo.horAngle != ptzCtrl.m_fPan || currentPtzInfo.verAngle != ptzCtrl.m_fTilt || currentPtzInfo.zoomRatio != ptzCtrl.m_fZoom || bFirstLoadLayut) && Math.Round(RequiredZoom, 1) == -1.0)
+			if (currentPtzInfo != null && !bNotify && (currentPtzInfo.horAngle != ptzCtrl.m_fPan || currentPtzInfo.verAngle != ptzCtrl.m_fTilt || currentPtzInfo.zoomRatio != ptzCtrl.m_fZoom || bFirstLoadLayout) && Math.Round(RequiredZoom, 1) == -1.0)
 			{
 				Layout currentLayout = xScreen.GetLayout();
 				Layout configLayout = m_DataCenter.GetConfig(currentLayout.Uuid) as Layout;
@@ -768,23 +768,23 @@ namespace CommonMultiMonitor
 				if (captureImage != null)
 				{
 					Rectangle out_rect = default(Rectangle);
-					bool isTileHightChange = m_PanoramaLayoutMediator.GetRectByPTZInfo(captureImage, ptzCtrl.m_fPan, ptzCtrl.m_fTilt, ptzCtrl.m_fZoom, ref out_rect);
+					bool isTileHeightChange = m_PanoramaLayoutMediator.GetRectByPTZInfo(captureImage, ptzCtrl.m_fPan, ptzCtrl.m_fTilt, ptzCtrl.m_fZoom, ref out_rect);
 					Rectangle rect = default(Rectangle);
 					rect.X = out_rect.X - out_rect.Width / 2;
 					rect.Y = out_rect.Y - out_rect.Height / 2;
 					rect.Width = out_rect.Width;
 					rect.Height = out_rect.Height;
-					m_xScreen.SetPanoramaLayoutPTZArea(rect, isTileHightChange);
-					if (isTileHightChange)
+					m_xScreen.SetPanoramaLayoutPTZArea(rect, isTileHeightChange);
+					if (isTileHeightChange)
 					{
-						bFirstLoadLayut = false;
+						bFirstLoadLayout = false;
 					}
 				}
 				RequiredZoom = -1f;
 			}
 			if (CheckMovePos(ptzCtrl))
 			{
-				bNofi = false;
+				bNotify = false;
 				RequiredZoom = -1f;
 			}
 			m_PanoramaLayoutMediator.SetCurrentPtzInfo(new PTZInfo
@@ -973,9 +973,9 @@ namespace CommonMultiMonitor
 		{
 			SystemEvents.DisplaySettingsChanged -= SystemEvents_DisplaySettingsChanged;
 			m_xScreen.OnNotifyAlarmInClick -= m_xScreen_OnNotifyAlarmInClick;
-			if (m_CurrentPanoramaLayoutUID != Guid.Empty)
+			if (m_CurrentPanoramaCamUID != Guid.Empty)
 			{
-				ReqStartAbsPTZ(m_CurrentPanoramaLayoutUID, bStart: false);
+				ReqStartAbsPTZ(m_CurrentPanoramaCamUID, bStart: false);
 			}
 			m_bRunningSeq = false;
 			if (!m_bCloseByRequest)
