@@ -40,7 +40,7 @@ namespace CommonMultiMonitor
 
 		private uint m_nScreenID;
 
-		private CommonLib.IManager.DeleRequest delRequest;
+		private DeleRequest delRequest;
 
 		private int m_nMaxTileNum;
 
@@ -77,8 +77,6 @@ namespace CommonMultiMonitor
 		private Language CommonLanguage;
 
 		private List<BaseObj> m_lstLayoutInfo;
-
-		private DeleRequest m_DelRequest;
 
 		private PanoramaLayoutMediator m_PanoramaLayoutMediator;
 
@@ -255,7 +253,6 @@ namespace CommonMultiMonitor
 
 		public void SetRequest(DeleRequest Del_Request)
 		{
-			m_DelRequest = Del_Request;
 			delRequest = Del_Request;
 		}
 
@@ -337,8 +334,7 @@ namespace CommonMultiMonitor
 
 		public Layout GetAssignedDevcieLayout(Layout orgLayout)
 		{
-			Layout AssignedDeviceLayout = new Layout();
-			AssignedDeviceLayout = orgLayout;
+			Layout AssignedDeviceLayout = orgLayout;
 			List<Guid> lstCamGUID = new List<Guid>();
 			UserGroup userGroup = null;
 			if (userGroup == null)
@@ -561,7 +557,7 @@ namespace CommonMultiMonitor
 						sequenceInfo.nSequence++;
 					}
 					uint endTick = Win32API.GetTickCount();
-					if ((long)sequenceInfo.nSequenceDuration * 1000L > endTick - startTick)
+					if (sequenceInfo.nSequenceDuration * 1000L > endTick - startTick)
 					{
 						m_FormSeqTimer.Interval = sequenceInfo.nSequenceDuration * 1000 - (int)(endTick - startTick);
 						m_FormSeqTimer.Enabled = true;
@@ -645,7 +641,6 @@ namespace CommonMultiMonitor
 
 		public PanoImage GetCaptureImage(Guid nCamUID)
 		{
-			PanoImage panoImage = new PanoImage();
 			int width = 0;
 			int height = 0;
 			byte[] data = null;
@@ -657,14 +652,13 @@ namespace CommonMultiMonitor
 				{
 					Bitmap bitmap = CommonFunction.CopyDataToBitmap(width, height, data);
 					byte[] frame = m_PanoramaLayoutMediator.ConvertBGRAImage(bitmap);
-					panoImage = new PanoImage
+					return new PanoImage
 					{
 						m_btFrame = frame,
 						m_nBufferSize = bitmap.Width * bitmap.Height * 4,
 						m_nHeight = height,
 						m_nWidth = width
 					};
-					return panoImage;
 				}
 			}
 			return null;
@@ -799,12 +793,10 @@ namespace CommonMultiMonitor
 		{
 			if (base.InvokeRequired)
 			{
-				DeleInitLanguage method = InitLanguage;
-				Invoke(method);
+				Invoke(new DeleInitLanguage(InitLanguage));
 				return;
 			}
-			string text = "";
-			text = ((m_nScreenID != 2) ? ((m_nScreenID != 3) ? (CommonLanguage.GetText("IDS_CMS_MULTIMONITOR") + " 3") : (CommonLanguage.GetText("IDS_CMS_MULTIMONITOR") + " 2")) : (CommonLanguage.GetText("IDS_CMS_MULTIMONITOR") + " 1"));
+			string text = ((m_nScreenID != 2) ? ((m_nScreenID != 3) ? (CommonLanguage.GetText("IDS_CMS_MULTIMONITOR") + " 3") : (CommonLanguage.GetText("IDS_CMS_MULTIMONITOR") + " 2")) : (CommonLanguage.GetText("IDS_CMS_MULTIMONITOR") + " 1"));
 			SetWindowText(base.Handle, text);
 			MultiMonTitle2.Text = text;
 		}
@@ -853,14 +845,14 @@ namespace CommonMultiMonitor
 			DateTime dateTime = default(DateTime);
 			if (deviceTzi != null)
 			{
-				DateTime date = CommUtil.ConvertTimeTToDateTime((long)(uint)log.m_nDeviceTime, DateTimeKind.Utc);
+				DateTime date = CommUtil.ConvertTimeTToDateTime((uint)log.m_nDeviceTime, DateTimeKind.Utc);
 				TimeZoneInfo timeZoneInfo = deviceTzi.GetTimeZoneInfo();
 				dateTime = TimeZoneInfo.ConvertTime(date, timeZoneInfo);
 				eventLogTagObj.DtOccurrenceDeviceTime = dateTime;
 			}
 			else
 			{
-				DateTime utcTime = CommUtil.ConvertTimeTToDateTime((long)(uint)log.m_nDeviceTime, DateTimeKind.Utc);
+				DateTime utcTime = CommUtil.ConvertTimeTToDateTime((uint)log.m_nDeviceTime, DateTimeKind.Utc);
 				eventLogTagObj.DtOccurrenceDeviceTime = utcTime;
 				SYSTEM_TIME deviceTime = new SYSTEM_TIME(utcTime.Year, utcTime.Month, utcTime.Day, utcTime.Hour, utcTime.Minute, utcTime.Second, 0);
 				eventLogTagObj.DeviceTime = deviceTime;
@@ -912,8 +904,7 @@ namespace CommonMultiMonitor
 			BaseUnit channel = m_DataCenter.GetChannel(nUID);
 			if (channel != null)
 			{
-				BaseUnit baseUnit = channel;
-				BaseUnit parentUnit = m_DataCenter.GetChannel(baseUnit.ParentUuid);
+				BaseUnit parentUnit = m_DataCenter.GetChannel(channel.ParentUuid);
 				if (parentUnit != null && parentUnit.GetType() == typeof(Recorder))
 				{
 					result = (Recorder)parentUnit;
@@ -928,8 +919,7 @@ namespace CommonMultiMonitor
 			BaseUnit channel = m_DataCenter.GetChannel(nUID);
 			if (channel != null)
 			{
-				BaseUnit baseUnit = null;
-				baseUnit = ((channel.ChannelType != CHANNEL_TYPE.DEVICE) ? m_DataCenter.GetChannel(channel.ParentUuid) : channel);
+				BaseUnit baseUnit = ((channel.ChannelType != CHANNEL_TYPE.DEVICE) ? m_DataCenter.GetChannel(channel.ParentUuid) : channel);
 				if (baseUnit != null && baseUnit.GetType() == typeof(Recorder))
 				{
 					result = ((Recorder)baseUnit).m_TimeZone;
