@@ -815,10 +815,10 @@ namespace CommonMultiMonitor
 			}
 			else
 			{
-				RequestObj requestObj2 = new RequestObj();
-				requestObj2.m_lstData.Add(ConvertLog((Log)sender));
-				requestObj2.m_nCommand = REQ_TYPE.INSTANT_PLAY_EVENT_VIEWER;
-				delRequest(ref requestObj2);
+				RequestObj requestObj = new RequestObj();
+				requestObj.m_lstData.Add(ConvertLog((Log)sender));
+				requestObj.m_nCommand = REQ_TYPE.INSTANT_PLAY_EVENT_VIEWER;
+				delRequest(ref requestObj);
 			}
 		}
 
